@@ -25,6 +25,7 @@ namespace Jasper
          */
         public Jasper()
         {
+            initLog();
             keyHandler = new KeyHandler();
             recognizer = new Recognizer();
             recognizer.recognition += recognition;

@@ -1,12 +1,9 @@
 using System;
-using Interop.SpeechLib;
+using SpeechLib;
 using System.Windows.Forms;
 
 namespace Jasper
 {
-    public delegate void confirmationEventHandler(object sender, confirmationEventArgs e);
-    public delegate void recognitionEventHandler(object sender, recognitionEventArgs e);
-
     public class confirmationEventArgs : EventArgs
     {
         public string command;
@@ -43,6 +40,14 @@ namespace Jasper
         /// </summary>
         bool confirmming = false;
         bool enabled = true;
+
+        public Recognizer()
+        {
+            speechRecognizer = new SpSharedRecoContext();
+            speechRecognizer.Recognition += speechRecognizer_Recognition;
+            grammar = speechRecognizer.CreateGrammar(0);
+            reloadGrammar();
+        }
 
         //raise the confirmation event
         public void onConfirmation(confirmationEventArgs e)
@@ -84,9 +89,7 @@ namespace Jasper
             if (Result.PhraseInfo.Elements.Item(1).DisplayText == "unmute")
             {
                 //raise the recognition event
-                recognitionEventArgs args = new recognitionEventArgs(newCommand);
-                // This passes the stored newCommand, not the spoken text, so it repeats the last
-                // command captured after "jasper".
+                recognitionEventArgs args = new recognitionEventArgs(Result.PhraseInfo.GetText(1, -1, false));
                 onRecognition(args);
                 //restart confirmation process
                 confirmming = false;
