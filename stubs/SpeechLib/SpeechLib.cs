@@ -65,7 +65,6 @@ namespace SpeechLib
         private TextReader microphone = Console.In;
         // Recognition is raised on the thread that made this context, through its message loop.
         private Control owner = new Control();
-        private int streamPosition = 0;
 
         public SpSharedRecoContext()
         {
@@ -98,7 +97,7 @@ namespace SpeechLib
             {
                 if (words.Length > 0 && grammar.allows(words) && Recognition != null)
                 {
-                    Recognition(1, streamPosition++, SpeechRecognitionType.SRTStandard, new Phrase(words));
+                    Recognition(1, 0, SpeechRecognitionType.SRTStandard, new Phrase(words));
                     return;
                 }
             }
