@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Jasper;
@@ -43,6 +44,31 @@ public class PerformerTests
         NativeMethods.waveOutSetVolume(IntPtr.Zero, 0x10001000);
         performer.Perform("lower volume");
         Assert.Equal(0u, level());
+    }
+
+    [DllImport("libc")]
+    private static extern int dup(int fd);
+
+    [DllImport("libc")]
+    private static extern int dup2(int fd, int fd2);
+
+    /// <summary>
+    /// The keyboard stand-in prints each key event on the process's standard output, which is led
+    /// into a file while the keys are sent.
+    /// </summary>
+    [Fact]
+    public void desktopPressesWindowsAndM()
+    {
+        Performer performer = newPerformer();
+        string keys = Path.GetTempFileName();
+        int stdout = dup(1);
+        using (FileStream file = File.OpenWrite(keys))
+        {
+            dup2((int)file.SafeFileHandle.DangerousGetHandle(), 1);
+            performer.Perform("desktop");
+            dup2(stdout, 1);
+        }
+        Assert.Equal(new string[] { "key 0x5B down", "key 0x4D down", "key 0x5B up", "key 0x4D up" }, File.ReadAllLines(keys));
     }
 
     [Fact]

@@ -70,19 +70,28 @@ namespace Jasper
         }
 
         /// <summary>
-        /// Explicit layout imitates the native union: mouse, keyboard and hardware data all begin
-        /// just after the 4-byte type field, and cbSize must be the size of this whole struct.
+        /// The union follows the 4-byte type field at its own alignment, as in the native struct
+        /// (offset 4 in a 32-bit process, 8 in a 64-bit one), and cbSize must be the size of this
+        /// whole struct.
         /// </summary>
-        [StructLayout(LayoutKind.Explicit)]
         public struct INPUT
         {
-            [FieldOffset(0)]
             public Int32 type;
-            [FieldOffset(4)]
+            public INPUTUNION u;
+        }
+
+        /// <summary>
+        /// Explicit layout imitates the native union: mouse, keyboard and hardware data all begin
+        /// at its start.
+        /// </summary>
+        [StructLayout(LayoutKind.Explicit)]
+        public struct INPUTUNION
+        {
+            [FieldOffset(0)]
             public MOUSEINPUT mi;
-            [FieldOffset(4)]
+            [FieldOffset(0)]
             public KEYBDINPUT ki;
-            [FieldOffset(4)]
+            [FieldOffset(0)]
             public HARDWAREINPUT hi;
         }
         //// Must be deleted when the class is deleted the following stuff is from (http://www.pinvoke.net/default.aspx/user32/SendInput.html)

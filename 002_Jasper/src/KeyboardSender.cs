@@ -65,28 +65,28 @@ namespace Jasper
 
             InputSender.INPUT PressInput = new InputSender.INPUT();
             PressInput.type = InputSender.SendInputConstants.INPUT_KEYBOARD;
-            PressInput.ki.wScan = 0;
+            PressInput.u.ki.wScan = 0;
             //# Value for time stamp, let system provide it
-            PressInput.ki.time = 0;
+            PressInput.u.ki.time = 0;
             //# Specifies various aspects of a keystroke see MSDN for this value
-            PressInput.ki.dwFlags = 0;
+            PressInput.u.ki.dwFlags = 0;
             //# Grab the Extinfo so the API sees this inputs source:
 
-            PressInput.ki.dwExtraInfo = InputSender.GetMessageExtraInfo();
+            PressInput.u.ki.dwExtraInfo = InputSender.GetMessageExtraInfo();
 
             switch (specialKey)
             {
                 case "shift":
-                    PressInput.ki.wVk = (ushort)VK.SHIFT;
+                    PressInput.u.ki.wVk = (ushort)VK.SHIFT;
                     break;
                 case "ctrl":
-                    PressInput.ki.wVk = (ushort)VK.CONTROL;
+                    PressInput.u.ki.wVk = (ushort)VK.CONTROL;
                     break;
                 case "alt":
-                    PressInput.ki.wVk = (ushort)VK.MENU;
+                    PressInput.u.ki.wVk = (ushort)VK.MENU;
                     break;
                 case "win":
-                    PressInput.ki.wVk = (ushort)VK.LWIN;
+                    PressInput.u.ki.wVk = (ushort)VK.LWIN;
                     break;
                 default:
                     break;
@@ -96,15 +96,15 @@ namespace Jasper
             //# Structure for key press input type from mouse or keyboard:
             InputSender.INPUT KeyInput = new InputSender.INPUT();
             KeyInput.type = InputSender.SendInputConstants.INPUT_KEYBOARD;
-            KeyInput.ki.wScan = 0;
+            KeyInput.u.ki.wScan = 0;
             //# Value for time stamp, let system provide it
-            KeyInput.ki.time = 0;
+            KeyInput.u.ki.time = 0;
             //# Specifies various aspects of a keystroke see MSDN for this value
-            KeyInput.ki.dwFlags = 0;
+            KeyInput.u.ki.dwFlags = 0;
             //# Grab the Extinfo so the API sees this inputs source:
-            KeyInput.ki.dwExtraInfo = InputSender.GetMessageExtraInfo();
+            KeyInput.u.ki.dwExtraInfo = InputSender.GetMessageExtraInfo();
             //# This sets the virtual key value to the entered character:
-            KeyInput.ki.wVk = (ushort)key;
+            KeyInput.u.ki.wVk = (ushort)key;
             //# Then let the structure ride, sending the input events to the API for processing:
             InputWindow[1] = KeyInput;
 
@@ -112,8 +112,8 @@ namespace Jasper
             // arrives while the modifier is down.
             InputSender.sendInput((uint)count, InputWindow, Marshal.SizeOf(InputWindow[0]));
             //# Now cleanup by specifying the structure as a keyup event.
-            InputWindow[0].ki.dwFlags = InputSender.SendInputConstants.KEYEVENTF_KEYUP;
-            InputWindow[1].ki.dwFlags = InputSender.SendInputConstants.KEYEVENTF_KEYUP;
+            InputWindow[0].u.ki.dwFlags = InputSender.SendInputConstants.KEYEVENTF_KEYUP;
+            InputWindow[1].u.ki.dwFlags = InputSender.SendInputConstants.KEYEVENTF_KEYUP;
             InputSender.sendInput((uint)count, InputWindow, Marshal.SizeOf(InputWindow[0]));
         }
     }

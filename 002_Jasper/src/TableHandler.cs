@@ -18,7 +18,8 @@ namespace Jasper
         protected void emptyDataTable(DataTable dataTable)
         {
             
-            for (int j = 0; j < dataTable.Rows.Count; j++)
+            // Backwards, because Delete removes an added row at once and the rows after it move up.
+            for (int j = dataTable.Rows.Count - 1; j >= 0; j--)
             {
                 dataTable.Rows[j].Delete();
             }

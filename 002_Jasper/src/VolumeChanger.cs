@@ -34,9 +34,12 @@ namespace Jasper
 
         public void mute()
         {
-            // The level is captured just before zeroing, so mute twice in a row saves 0 and a
-            // later unMute stays silent.
-            getVolume(out volLeftB4Mute, out volRightB4Mute);
+            // The level is captured just before zeroing, and only when not muted already, so a
+            // second mute does not save 0 over it.
+            if (!muted)
+            {
+                getVolume(out volLeftB4Mute, out volRightB4Mute);
+            }
             setVolume(0, 0);
             muted = true;
         }
@@ -113,8 +116,8 @@ namespace Jasper
                     volRight = (UInt16)(volRight - change);
                     return;
                 }
-                else if (nLeft == nRight) {
-                    volLeft = 0; volRight = 0;
+                else {
+                    volLeft = (UInt16)Math.Max(nLeft, 0); volRight = (UInt16)Math.Max(nRight, 0);
                     return;
                 }
             }
@@ -128,9 +131,9 @@ namespace Jasper
                     volRight = (UInt16)(volRight + change);
                     return;
                 }
-                else if (nLeft == nRight)
+                else
                 {
-                    volLeft = UInt16.MaxValue; volRight = UInt16.MaxValue;
+                    volLeft = (UInt16)Math.Min(nLeft, UInt16.MaxValue); volRight = (UInt16)Math.Min(nRight, UInt16.MaxValue);
                     return;
                 }
             }
