@@ -104,7 +104,7 @@ namespace Jasper
             //# Grab the Extinfo so the API sees this inputs source:
             KeyInput.u.ki.dwExtraInfo = InputSender.GetMessageExtraInfo();
             //# This sets the virtual key value to the entered character:
-            KeyInput.u.ki.wVk = (ushort)key;
+            KeyInput.u.ki.wVk = key;
             //# Then let the structure ride, sending the input events to the API for processing:
             InputWindow[1] = KeyInput;
 

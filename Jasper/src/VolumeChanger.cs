@@ -77,7 +77,7 @@ namespace Jasper
             {
                 getVolume(out outLeft, out outRight);
                 int change;
-                if ((int)sign == (int)Sign.increase)
+                if (sign == Sign.increase)
                 {
                     change = VOLUME_CHANGE_AMMT;
                 }
@@ -105,8 +105,8 @@ namespace Jasper
             int nLeft, nRight;
             if (change < 0)
             {
-                nLeft = (int)volLeft + change;
-                nRight = (int)volRight + change;
+                nLeft = volLeft + change;
+                nRight = volRight + change;
                 // A result of exactly 0 is not taken here and falls to the clamp below, which also
                 // yields 0.
                 if (nLeft > 0 && nRight > 0)
@@ -122,8 +122,8 @@ namespace Jasper
                 }
             }
             else {
-                nLeft = (int)volLeft + change;
-                nRight = (int)volRight + change;
+                nLeft = volLeft + change;
+                nRight = volRight + change;
                 // A result of exactly 65535 falls to the clamp below, which sets the same value.
                 if ((nLeft < UInt16.MaxValue) && (nRight < UInt16.MaxValue))
                 {
@@ -146,7 +146,7 @@ namespace Jasper
 
             // On any nonzero MMSYSERR code both outputs are 0, so callers cannot tell silence from
             // a failed read without the return value.
-            if (Result != 0)
+            if (Result != NativeMethods.MMSYSERR_NOERROR)
             {
                 volLeft = 0;
                 volRight = 0;
