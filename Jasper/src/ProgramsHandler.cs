@@ -34,17 +34,14 @@ namespace Jasper
                 catch (DeletedRowInaccessibleException e) { }
             }
         }
-        /// <summary>
-        /// The second parameter is stored as the program path.
-        /// </summary>
-        public void insertIntoPrograms(string command, string webpage)
+        public void insertIntoPrograms(string command, string program)
         {
-            controlDataDataSet.programsRow rows = programsDataTable.NewprogramsRow();
-            rows.command = command;
-            rows.program = webpage;
+            controlDataDataSet.programsRow row = programsDataTable.NewprogramsRow();
+            row.command = command;
+            row.program = program;
             try
             {
-                programsDataTable.Rows.Add(rows);
+                programsDataTable.Rows.Add(row);
             }
             catch (Exception e) { }
         }

@@ -20,14 +20,14 @@ namespace Jasper
         }
         public void insertIntoWebpages(string command, string webpage)
         {
-            controlDataDataSet.webpagesRow rows = webpagesDataTable.NewwebpagesRow();
-            rows.command = command;
-            rows.webpage = webpage;
+            controlDataDataSet.webpagesRow row = webpagesDataTable.NewwebpagesRow();
+            row.command = command;
+            row.webpage = webpage;
             try
             {
                 // Adding a second row with a phrase that is already in the table throws, and the
                 // catch drops it, so the first link stays.
-                webpagesDataTable.Rows.Add(rows);
+                webpagesDataTable.Rows.Add(row);
             }
             catch (Exception e) { }
         }
